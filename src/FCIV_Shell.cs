@@ -163,11 +163,11 @@ namespace FCIVShell
                             caltaza_quoted_folder += caltaza_directory;
                         }
 
-                        // Only a quoted or bare path with no backslash at all gets one appended,
-                        // e.g. a relative "data" becomes "data\".
-                        if ((caltaza_quoted_folder.IndexOf("\\", 0)) < 0)
+                        // Only a quoted or bare path with no directory separator at all gets one
+                        // appended, e.g. a relative "data" becomes "data\" on Windows.
+                        if ((caltaza_quoted_folder.IndexOf(Path.DirectorySeparatorChar, 0)) < 0)
                         {
-                            caltaza_quoted_folder += "\\";
+                            caltaza_quoted_folder += Path.DirectorySeparatorChar;
                         }
 
                         fciv_exe = "fciv.exe";
