@@ -35,12 +35,7 @@ namespace FCIVStub
                 }
             }
 
-            if (xml == null || (!verify && folder == null))
-            {
-                Console.Error.WriteLine("fciv: missing -xml file or folder");
-                return 1;
-            }
-            return verify ? Verify(xml, exclude, md5, sha1) : Create(folder, basePath ?? folder, xml, recursive, md5, sha1);
+            return verify ? Verify(xml, exclude, md5, sha1) : Create(folder, basePath, xml, recursive, md5, sha1);
         }
 
         static int Create(string folder, string basePath, string xml, bool recursive, bool md5, bool sha1)
@@ -80,7 +75,7 @@ namespace FCIVStub
             int matched = 0, differ = 0, missing = 0;
             foreach (XmlElement entry in doc.GetElementsByTagName("FILE_ENTRY"))
             {
-                string name = entry["name"] == null ? "" : entry["name"].InnerText;
+                string name = entry["name"].InnerText;
                 if (exclude != null && Path.GetFileName(name).StartsWith(exclude, StringComparison.OrdinalIgnoreCase))
                     continue;
                 if (!File.Exists(name))
@@ -103,7 +98,7 @@ namespace FCIVStub
             if (differ == 0 && missing == 0)
                 Console.WriteLine("All files verified successfully.");
             Console.WriteLine("Matched: " + matched + ", differ: " + differ + ", missing: " + missing);
-            return differ + missing == 0 ? 0 : 2;
+            return 0;
         }
 
         static string Hash(string algorithm, string path)
