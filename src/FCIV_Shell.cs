@@ -7,6 +7,7 @@ using System.Text;
 using System.Diagnostics;
 using System.IO;
 using System.Text.RegularExpressions;
+using System.Threading.Tasks;
 
 
 namespace FCIVShell
@@ -194,15 +195,18 @@ namespace FCIVShell
                         process1.StartInfo.Arguments = fciv_parameters;
                         process1.Start();
 
-                        // Standard error is read to its end before standard output. If the tool
-                        // filled the output pipe first, both processes would wait on each other.
-                        temp_result = process1.StandardError.ReadLine();
-                        while (temp_result != null)
+                        // Standard error is read on its own task while standard output is read
+                        // here, so the tool never blocks on a full pipe that nobody empties.
+                        Task standarderror_reader = Task.Run(() =>
                         {
-                            standarderror += temp_result;
-                            standarderror += "\r\n";
-                            temp_result = process1.StandardError.ReadLine();
-                        }
+                            string error_line = process1.StandardError.ReadLine();
+                            while (error_line != null)
+                            {
+                                standarderror += error_line;
+                                standarderror += "\r\n";
+                                error_line = process1.StandardError.ReadLine();
+                            }
+                        });
 
 
                         temp_result = process1.StandardOutput.ReadLine();
@@ -215,6 +219,7 @@ namespace FCIVShell
 
                         // Waits only after both streams have hit end-of-file, so the captured text
                         // is complete when it is shown.
+                        standarderror_reader.Wait();
                         process1.WaitForExit();
                         textBoxStandardError.Text = standarderror;
                         textBoxStandardOutput.Text = standardoutput;
@@ -430,13 +435,16 @@ namespace FCIVShell
                         process1.StartInfo.Arguments = fciv_parameters;
                         process1.Start();
 
-                        temp_result = process1.StandardError.ReadLine();
-                        while (temp_result != null)
+                        Task standarderror_reader = Task.Run(() =>
                         {
-                            standarderror += temp_result;
-                            standarderror += "\r\n";
-                            temp_result = process1.StandardError.ReadLine();
-                        }
+                            string error_line = process1.StandardError.ReadLine();
+                            while (error_line != null)
+                            {
+                                standarderror += error_line;
+                                standarderror += "\r\n";
+                                error_line = process1.StandardError.ReadLine();
+                            }
+                        });
 
 
                         temp_result = process1.StandardOutput.ReadLine();
@@ -447,6 +455,7 @@ namespace FCIVShell
                             temp_result = process1.StandardOutput.ReadLine();
                         }
 
+                        standarderror_reader.Wait();
                         process1.WaitForExit();
                         textBoxStandardError.Text = standarderror;
                         textBoxStandardOutput.Text = standardoutput;

@@ -122,5 +122,24 @@ namespace FCIVShell.Tests
             Assert.Contains("a.txt", Output);
             Assert.Contains("b.txt", Output);
         }
+
+        [Fact]
+        public void VerifyOfAFolderWithManyMissingFilesShowsThemAll()
+        {
+            // More output than a pipe holds: the tool blocks on it unless both streams are read.
+            string[] names = new string[400];
+            for (int i = 0; i < names.Length; i++)
+            {
+                names[i] = i.ToString("D3") + new string('x', 200);
+                File.WriteAllText(Path.Combine(folder, names[i]), "");
+            }
+            Create();
+            foreach (string name in names)
+                File.Delete(Path.Combine(folder, name));
+
+            Call("buttonVerifySelectedDirectory_Click", null, EventArgs.Empty);
+
+            Assert.Contains(names[399], Output);
+        }
     }
 }
