@@ -68,10 +68,10 @@ namespace FCIVShell
                 return;
             }
 
-            // Strips a trailing backslash only when the path has no ":\" in it, so a drive root
-            // such as "C:\" keeps its slash, while a relative path such as "data\" becomes "data"
-            // before "\fciv.xml" is appended.
-            if (  ((caltaza_directory.IndexOf(":\\", 0)) < 0)  &&   ((caltaza_directory.IndexOf('\\', caltaza_directory.Length - 1)) > -1))
+            // Strips a trailing backslash unless the path ends in ":\", so a drive root such as
+            // "C:\" keeps its slash, while "data\" or "C:\my data\" loses it before "\fciv.xml" is
+            // appended and before the folder is quoted, where it would escape the closing quote.
+            if (  (!caltaza_directory.EndsWith(":\\"))  &&   ((caltaza_directory.IndexOf('\\', caltaza_directory.Length - 1)) > -1))
             {
                 caltaza_directory = caltaza_directory.Substring(0, caltaza_directory.Length - 1);
             }
