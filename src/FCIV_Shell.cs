@@ -37,14 +37,14 @@ namespace FCIVShell
             string fciv_xml = "";
             string fciv_tmp = "";
             string fciv_xml_actual_contents = "";
-            string caltaza_directory = textBoxDirectory.Text.Trim();
+            string selected_directory = textBoxDirectory.Text.Trim();
             textBoxStandardOutput.Text = "";
             textBoxStandardError.Text = "";
             string temp_text = "";
 
             SoftwareControlsLock();
 
-            if (caltaza_directory == "")
+            if (selected_directory == "")
             {
                 MessageBox.Show("Select Directory", "Select Directory");
                 textBoxDirectory.Focus();
@@ -58,7 +58,7 @@ namespace FCIVShell
                 textBoxDirectory.BackColor = Color.White;
             }
 
-            if (!Directory.Exists(caltaza_directory))
+            if (!Directory.Exists(selected_directory))
             {
                 MessageBox.Show("Directory doesn't exist", "Directory doesn't exist");
                 textBoxDirectory.Focus();
@@ -71,14 +71,14 @@ namespace FCIVShell
             // Strips a trailing backslash unless the path ends in ":\", so a drive root such as
             // "C:\" keeps its slash, while "data\" or "C:\my data\" loses it before "\fciv.xml" is
             // appended and before the folder is quoted, where it would escape the closing quote.
-            if (  (!caltaza_directory.EndsWith(":\\"))  &&   ((caltaza_directory.IndexOf('\\', caltaza_directory.Length - 1)) > -1))
+            if (  (!selected_directory.EndsWith(":\\"))  &&   ((selected_directory.IndexOf('\\', selected_directory.Length - 1)) > -1))
             {
-                caltaza_directory = caltaza_directory.Substring(0, caltaza_directory.Length - 1);
+                selected_directory = selected_directory.Substring(0, selected_directory.Length - 1);
             }
 
 
-            fciv_xml = caltaza_directory + "\\fciv.xml";
-            fciv_tmp = caltaza_directory + "\\fciv.tmp";
+            fciv_xml = selected_directory + "\\fciv.xml";
+            fciv_tmp = selected_directory + "\\fciv.tmp";
 
             // Refuses to overwrite an existing catalogue, so regenerating one always needs a
             // manual delete first.
@@ -115,9 +115,9 @@ namespace FCIVShell
                         // the catalogue store names relative to the folder, and the XML goes first
                         // to fciv.tmp, not straight to fciv.xml.
                         string fciv_parameters = "PJWQUOTEDFOLDER -bp PJWQUOTEDFOLDER PJWRECURSIVEPJWHASHMETHOD -wp -xml \"PJWFOLDER\\fciv.tmp\"";
-                        string caltaza_hash_method = "";
-                        string caltaza_recursive = "";
-                        string caltaza_quoted_folder = "";
+                        string hash_method = "";
+                        string recursive_option = "";
+                        string quoted_folder = "";
                         string standardoutput = "";
                         string standarderror = "";
                         string temp_result = "";
@@ -126,19 +126,19 @@ namespace FCIVShell
                         // without a hash method.
                         if ((checkBoxUseMD5.Checked) && (checkBoxUseSha1.Checked))
                         {
-                            caltaza_hash_method = "-both";
+                            hash_method = "-both";
                         }
                         else if (checkBoxUseMD5.Checked)
                         {
-                            caltaza_hash_method = "-md5";
+                            hash_method = "-md5";
                         }
                         else if (checkBoxUseSha1.Checked)
                         {
-                            caltaza_hash_method = "-sha1";
+                            hash_method = "-sha1";
                         }
                         else
                         {
-                            caltaza_hash_method = "-both";
+                            hash_method = "-both";
                         }
 
                         if (checkBoxCreateRecursively.Checked)
@@ -146,39 +146,39 @@ namespace FCIVShell
                             // The trailing space keeps "-r" apart from the hash method that
                             // follows it; the non-recursive branch supplies a single space for the
                             // same reason.
-                            caltaza_recursive = "-r ";
+                            recursive_option = "-r ";
                         }
                         else
                         {
-                            caltaza_recursive = " ";
+                            recursive_option = " ";
                         }
 
-                        if (caltaza_directory.Contains(' ')) // if the directory name has a space in it, then pass the name in double quotes
+                        if (selected_directory.Contains(' ')) // if the directory name has a space in it, then pass the name in double quotes
                         {
-                            caltaza_quoted_folder = "\"";
-                            caltaza_quoted_folder += caltaza_directory;
-                            caltaza_quoted_folder += "\"";
+                            quoted_folder = "\"";
+                            quoted_folder += selected_directory;
+                            quoted_folder += "\"";
                         }
                         else
                         {
-                            caltaza_quoted_folder += caltaza_directory;
+                            quoted_folder += selected_directory;
                         }
 
                         // Only a quoted or bare path with no directory separator at all gets one
                         // appended, e.g. a relative "data" becomes "data\" on Windows.
-                        if ((caltaza_quoted_folder.IndexOf(Path.DirectorySeparatorChar, 0)) < 0)
+                        if ((quoted_folder.IndexOf(Path.DirectorySeparatorChar, 0)) < 0)
                         {
-                            caltaza_quoted_folder += Path.DirectorySeparatorChar;
+                            quoted_folder += Path.DirectorySeparatorChar;
                         }
 
                         fciv_exe = "fciv.exe";
                         // PJWFOLDER has to be replaced before PJWQUOTEDFOLDER; the other order
                         // would leave "QUOTED" from the longer placeholder behind, because the
                         // shorter name would match first.
-                        fciv_parameters = fciv_parameters.Replace("PJWFOLDER", caltaza_directory);
-                        fciv_parameters = fciv_parameters.Replace("PJWHASHMETHOD", caltaza_hash_method);
-                        fciv_parameters = fciv_parameters.Replace("PJWRECURSIVE", caltaza_recursive);
-                        fciv_parameters = fciv_parameters.Replace("PJWQUOTEDFOLDER", caltaza_quoted_folder);
+                        fciv_parameters = fciv_parameters.Replace("PJWFOLDER", selected_directory);
+                        fciv_parameters = fciv_parameters.Replace("PJWHASHMETHOD", hash_method);
+                        fciv_parameters = fciv_parameters.Replace("PJWRECURSIVE", recursive_option);
+                        fciv_parameters = fciv_parameters.Replace("PJWQUOTEDFOLDER", quoted_folder);
                         // When the folder is a drive root such as "C:\", appending "\fciv.tmp"
                         // gives "C:\\fciv.tmp"; this turns the doubled backslash back into one.
                         fciv_parameters = fciv_parameters.Replace(":\\\\", ":\\"); // Correction for the root of C drive
@@ -345,13 +345,13 @@ namespace FCIVShell
         private void buttonVerifySelectedDirectory_Click(object sender, EventArgs e)
         {
             string fciv_xml = "";
-            string caltaza_directory = textBoxDirectory.Text.Trim();
+            string selected_directory = textBoxDirectory.Text.Trim();
             textBoxStandardOutput.Text = "";
             textBoxStandardError.Text = "";
 
             SoftwareControlsLock();
 
-            if (caltaza_directory == "")
+            if (selected_directory == "")
             {
                 MessageBox.Show("Select Directory", "Select Directory");
                 textBoxDirectory.Focus();
@@ -365,7 +365,7 @@ namespace FCIVShell
                 textBoxDirectory.BackColor = Color.White;
             }
 
-            if (!Directory.Exists(caltaza_directory))
+            if (!Directory.Exists(selected_directory))
             {
                 MessageBox.Show("Directory doesn't exist", "Directory doesn't exist");
                 textBoxDirectory.Focus();
@@ -375,7 +375,7 @@ namespace FCIVShell
                 return;
             }
 
-            fciv_xml = caltaza_directory + "\\fciv.xml";
+            fciv_xml = selected_directory + "\\fciv.xml";
 
             if (!File.Exists(fciv_xml))
             {
@@ -397,38 +397,38 @@ namespace FCIVShell
                         // "-exc fciv" is passed to exclude the catalogue files from the check, and
                         // the catalogue is read from the selected folder.
                         string fciv_parameters = "-v PJWHASHMETHOD -exc fciv -xml \"PJWFOLDER\\fciv.xml\"";
-                        string caltaza_hash_method = "";
+                        string hash_method = "";
                         string standardoutput = "";
                         string standarderror = "";
                         string temp_result = "";
 
                         if ((checkBoxUseMD5.Checked) && (checkBoxUseSha1.Checked))
                         {
-                            caltaza_hash_method = "-both";
+                            hash_method = "-both";
                         }
                         else if (checkBoxUseMD5.Checked)
                         {
-                            caltaza_hash_method = "-md5";
+                            hash_method = "-md5";
                         }
                         else if (checkBoxUseSha1.Checked)
                         {
-                            caltaza_hash_method = "-sha1";
+                            hash_method = "-sha1";
                         }
                         else
                         {
-                            caltaza_hash_method = "-both";
+                            hash_method = "-both";
                         }
 
                         fciv_exe = "fciv.exe";
-                        fciv_parameters = fciv_parameters.Replace("PJWFOLDER", caltaza_directory);
-                        fciv_parameters = fciv_parameters.Replace("PJWHASHMETHOD", caltaza_hash_method);
+                        fciv_parameters = fciv_parameters.Replace("PJWFOLDER", selected_directory);
+                        fciv_parameters = fciv_parameters.Replace("PJWHASHMETHOD", hash_method);
 
                         process1.StartInfo.UseShellExecute = false;
                         process1.StartInfo.RedirectStandardError = true;
                         process1.StartInfo.RedirectStandardOutput = true;
                         // The catalogue holds folder-relative names, so the tool must run with the
                         // selected folder as its working directory to resolve them.
-                        process1.StartInfo.WorkingDirectory = caltaza_directory;
+                        process1.StartInfo.WorkingDirectory = selected_directory;
                         process1.StartInfo.CreateNoWindow = true;
                         process1.StartInfo.FileName = fciv_exe;
                         process1.StartInfo.WindowStyle = ProcessWindowStyle.Hidden;
